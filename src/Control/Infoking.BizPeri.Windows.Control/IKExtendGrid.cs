@@ -113,9 +113,10 @@ namespace Infoking.BizPeri.Windows.Control
 		private string[] Cells(CurrencyManager cm, DataGridColumnStyle[] columns, int row)
 		{
 			string[] cells = new string[columns.Length];
+			PropertyDescriptorCollection properties = cm.GetItemProperties();
 			for (int i = 0; i < columns.Length; i++)
 			{
-				PropertyDescriptor property = cm.GetItemProperties().Find(columns[i].MappingName, true);
+				PropertyDescriptor property = properties.Find(columns[i].MappingName, true);
 				object value = row < 0 ? columns[i].HeaderText : property == null ? null : property.GetValue(cm.List[row]);
 				DataGridTextBoxColumn box = columns[i] as DataGridTextBoxColumn;
 				cells[i] = box != null && !string.IsNullOrEmpty(box.Format) && value is IFormattable ? ((IFormattable)value).ToString(box.Format, box.FormatInfo) : Convert.ToString(value);

@@ -175,6 +175,12 @@ namespace BizPeri.Tests
 			Clipboard.SetDataObject("名称\t数量\r\n新\t3.50\r\n", true);
 			Click(grid, "粘贴");
 			Assert.Equal(3.5, table.Rows[1]["数量"]);
+			Clipboard.SetDataObject("新\t3\r\n坏\tx", true);
+			using (Timer timer = new Timer { Enabled = true })
+			{
+				timer.Tick += delegate { Application.OpenForms[Application.OpenForms.Count - 1].Close(); };
+				Click(grid, "粘贴");
+			}
 			grid.ReadOnly = true;
 			Click(grid, "粘贴");
 			Assert.Equal(2, table.Rows.Count);

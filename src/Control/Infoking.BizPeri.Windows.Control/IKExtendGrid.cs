@@ -18,7 +18,6 @@ namespace Infoking.BizPeri.Windows.Control
 	public class IKExtendGrid : IKDataGridEx
 	{
 		private MenuItem miRefresh, miSeparatorAfterRefresh, miQuery, miSort, miSeparatorAfterSort, miCopy, miPaste, miExcel, miPrint, miPreview, miSeparatorAfterPreview, miFirst, miPrevious, miNext, miLast;
-		private PrintDocument printDocument = new PrintDocument();
 		private int printRow;
 
 		public IKExtendGrid()
@@ -39,8 +38,8 @@ namespace Infoking.BizPeri.Windows.Control
 				this.miPrevious = new MenuItem("上一条", new EventHandler(this.OnMove)),
 				this.miNext = new MenuItem("下一条", new EventHandler(this.OnMove)),
 				this.miLast = new MenuItem("最后一条", new EventHandler(this.OnMove))});
-			this.printDocument.BeginPrint += new PrintEventHandler(this.OnBeginPrint);
-			this.printDocument.PrintPage += new PrintPageEventHandler(this.OnPrintPage);
+			this.PrintDocument.BeginPrint += new PrintEventHandler(this.OnBeginPrint);
+			this.PrintDocument.PrintPage += new PrintPageEventHandler(this.OnPrintPage);
 		}
 
 		public bool CaptionVisiable { get { return this.CaptionVisible; } set { this.CaptionVisible = value; } }
@@ -88,10 +87,7 @@ namespace Infoking.BizPeri.Windows.Control
 		public bool VisibleLastPage { get; set; }
 		public bool VisibleSeparatorAfterLast { get; set; }
 
-		public PrintDocument PrintDocument
-		{
-			get { return this.printDocument; }
-		}
+		public PrintDocument PrintDocument { get; } = new PrintDocument();
 
 		private DataView View
 		{
@@ -218,20 +214,31 @@ namespace Infoking.BizPeri.Windows.Control
 			}
 			DataGridColumnStyle[] columns = this.Columns(this.Manager);
 			string[] lines = Clipboard.GetText().Replace("\r", "").Split('\n');
-			for (int i = lines[0] == string.Join("\t", this.Cells(this.Manager, columns, -1)) ? 1 : 0; i < lines.Length; i++)
+			List<DataRow> rows = new List<DataRow>();
+			try
 			{
-				if (lines[i] == "")
+				for (int i = lines[0] == string.Join("\t", this.Cells(this.Manager, columns, -1)) ? 1 : 0; i < lines.Length; i++)
 				{
-					continue;
+					if (lines[i] == "")
+					{
+						continue;
+					}
+					string[] cells = lines[i].Split('\t');
+					DataRow row = view.Table.NewRow();
+					for (int j = 0; j < cells.Length && j < columns.Length; j++)
+					{
+						row[columns[j].MappingName] = cells[j] == "" ? (object)DBNull.Value : cells[j];
+					}
+					rows.Add(row);
 				}
-				string[] cells = lines[i].Split('\t');
-				DataRow row = view.Table.NewRow();
-				for (int j = 0; j < cells.Length && j < columns.Length; j++)
-				{
-					row[columns[j].MappingName] = cells[j] == "" ? (object)DBNull.Value : cells[j];
-				}
-				view.Table.Rows.Add(row);
 			}
+			catch (ArgumentException ex)
+			{
+				// 有格转不成列的类型时不贴
+				MessageBox.Show(this, ex.Message, "粘贴");
+				return;
+			}
+			rows.ForEach(view.Table.Rows.Add);
 		}
 
 		private void OnExcel(object sender, EventArgs e)
@@ -258,12 +265,12 @@ namespace Infoking.BizPeri.Windows.Control
 			}
 			if (sender == this.miPrint)
 			{
-				this.printDocument.Print();
+				this.PrintDocument.Print();
 				return;
 			}
 			using (PrintPreviewDialog dialog = new PrintPreviewDialog())
 			{
-				dialog.Document = this.printDocument;
+				dialog.Document = this.PrintDocument;
 				dialog.ShowDialog(this);
 			}
 		}
